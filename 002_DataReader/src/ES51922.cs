@@ -117,7 +117,7 @@ namespace DataReader
             // Chars 1 to 5 are the raw digits with no decimal point. For example "01234" parses to
             // 1234 before the sign and multiplier are applied.
             this.Value = Double.Parse(buf.Substring(1, 5));
-            if (DALDAVIAUtils.Common.GetBit(sb2, 2))
+            if (THCUtils.Common.GetBit(sb2, 2))
                 this.Value *= -1;
             // RawValue holds the signed count before scaling; for temperature it is taken before
             // any Fahrenheit conversion.
@@ -145,7 +145,7 @@ namespace DataReader
                 Peak = PeakEnum.Min;
             Debug.WriteLine("{0}:{1}:{2}:{3}:{4}:{5}:{6}", sb0, sb1, sb2, sb3, sb4, sb5, sb6);
             // Bit set gives Duty (0); bit clear gives Frequency (1).
-            this.FreqMode = (FreqModeEnum)(DALDAVIAUtils.Common.GetBit(sb2, 3) ? 0 : 1);
+            this.FreqMode = (FreqModeEnum)(THCUtils.Common.GetBit(sb2, 3) ? 0 : 1);
             #region Mode and Multiplier
             // Stays 1.0 for modes that never set it, such as 0x39 and temperature.
             Double mul = 1.0;
@@ -326,15 +326,15 @@ namespace DataReader
                     Mode = ModeEnum.Temperature;
                     // Reads the same bit as FreqMode. Set gives Celcius (0); clear gives
                     // Fahrenheit (1).
-                    this.TempMode = (TempModeEnum)(DALDAVIAUtils.Common.GetBit(sb2, 3) ? 0 : 1);
+                    this.TempMode = (TempModeEnum)(THCUtils.Common.GetBit(sb2, 3) ? 0 : 1);
                     if (TempMode == TempModeEnum.Fahrenheit)
-                        this.Value = DALDAVIAUtils.Common.ConvertCelsiusToFahrenheit(this.Value);
+                        this.Value = THCUtils.Common.ConvertCelsiusToFahrenheit(this.Value);
                     break;
                 default:
                     throw new ApplicationException("Invalid Multimeter Mode");
             }
             // is it frequency
-            if (DALDAVIAUtils.Common.GetBit(sb5, 0))
+            if (THCUtils.Common.GetBit(sb5, 0))
                 Mode = ModeEnum.Frequency;
 
             // Example: count 1234 on resistance range '3' (x10) gives 12340 ohms.
@@ -363,13 +363,13 @@ namespace DataReader
                 if (buffer.Count == 0)
                 {
                     // Start New
-                    buffer.AddRange(DALDAVIAUtils.Common.SubArray(seg, 1, len));
+                    buffer.AddRange(THCUtils.Common.SubArray(seg, 1, len));
                 }
                 else if (buffer.Count > 0)
                 {
                     HasBuffer = true;
                     // Complete
-                    buffer.AddRange(DALDAVIAUtils.Common.SubArray(seg, 1, len));
+                    buffer.AddRange(THCUtils.Common.SubArray(seg, 1, len));
                     if (isValid(buffer.ToArray()))
                         base._usb_DataReceived(buffer.ToArray());
                     // The buffer is cleared whether or not the frame passed, so one bad pair never

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DALDAVIAUtils;
+using THCUtils;
 using HidSharp;
 using System.Diagnostics;
 

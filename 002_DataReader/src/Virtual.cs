@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Threading;
 using System.Windows.Forms;
 using Utils;
-using DALDAVIAUtils;
+using THCUtils;
 
 namespace DataReader
 {

@@ -1,5 +1,5 @@
 using System.IO;
-using Utils.Enums;
+using static Utils.Enums;
 using System.Drawing;
 
 namespace Gauges

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 
 namespace Gauges {
-  public partial class frmGraph : GaugeBase {
+  public partial class frmGraph : Gauge {
 
     #region Properties
     

@@ -271,8 +271,8 @@ namespace Meters
             {
                 switch (Mode)
                 {
-                    case ModeEnum.DCV:
-                    case ModeEnum.ACV:
+                    case ModeEnum.Voltage:
+                    case ModeEnum.Current:
                         {
                             return this._lastVoltageType.ToString();
                         }
@@ -362,9 +362,9 @@ namespace Meters
         {
             DMMBase meter = (DMMBase)sender;
 
-            // UNKNOWN is the state before the first reading, so the first reading never counts as
-            // a mode change.
-            if (_lastMode != ModeEnum.UNKNOWN)
+            // NA is the state before the first reading, so the first reading never counts as a
+            // mode change.
+            if (_lastMode != ModeEnum.NA)
             {
                 if (meter.Mode != _lastMode)
                 {
@@ -375,7 +375,7 @@ namespace Meters
 
             // Overload and underload readings are left out of every statistic, but the mode and
             // level below are still recorded.
-            if (meter.Level == LevelEnum.OK)
+            if (meter.Level == LevelEnum.Normal)
             {
                 // While the meter is holding, Value and Delta stay frozen, yet the held value is
                 // still counted again in Min, Max, Average and the window.
@@ -439,8 +439,8 @@ namespace Meters
         /// </summary>
         public string GetFormattedValue(double value)
         {
-            if (_meter.Level == LevelEnum.Overload) return "Overload";
-            if (_meter.Level == LevelEnum.Underload) return "Underload";
+            if (_meter.Level == LevelEnum.OL) return "Overload";
+            if (_meter.Level == LevelEnum.UL) return "Underload";
 
             double multiplier = Utils.Helper.GetMultiplier(value);
             double mValue = value * multiplier;

@@ -4,7 +4,7 @@ using System.Linq;
 using CommonForms;
 using Utils;
 using System.Xml;
-using DALDAVIAUtils;
+using THCUtils;
 using DataReader;
 using Gauges;
 using Meters;
@@ -330,10 +330,10 @@ namespace WindowManager
                     frmVM.VirtualMeter.Mode = (ModeEnum)Enum.Parse(typeof(ModeEnum), XmlUtils.GetAttribute(vm, "Mode"));
                     frmVM.TrackValue = int.Parse(XmlUtils.GetAttribute(vm, "TrackValue"));
                     frmVM.VirtualMeter.IsRandom = bool.Parse(XmlUtils.GetAttribute(vm, "IsRandom"));
-                    // FreqMode falls back to SPEED_FAST and VoltageType to STANDARD when the
-                    // attribute is absent.
-                    frmVM.VirtualMeter.FreqMode = (FreqModeEnum)Enum.Parse(typeof(FreqModeEnum), XmlUtils.GetAttribute(vm, "FreqMode", FreqModeEnum.SPEED_FAST.ToString()));
-                    frmVM.VirtualMeter.VoltageType = (VoltageTypeEnum)Enum.Parse(typeof(VoltageTypeEnum), XmlUtils.GetAttribute(vm, "VoltageType", VoltageTypeEnum.STANDARD.ToString()));
+                    // FreqMode falls back to Frequency and VoltageType to DC when the attribute is
+                    // absent.
+                    frmVM.VirtualMeter.FreqMode = (FreqModeEnum)Enum.Parse(typeof(FreqModeEnum), XmlUtils.GetAttribute(vm, "FreqMode", FreqModeEnum.Frequency.ToString()));
+                    frmVM.VirtualMeter.VoltageType = (VoltageTypeEnum)Enum.Parse(typeof(VoltageTypeEnum), XmlUtils.GetAttribute(vm, "VoltageType", VoltageTypeEnum.DC.ToString()));
                     // Refreshes the window's controls from the values just assigned.
                     frmVM.UpdateControls();
                 }
@@ -366,12 +366,12 @@ namespace WindowManager
                     frmGauge.Settings.MaxValue = double.Parse(XmlUtils.GetAttribute(gauge, "MaxValue", "0"));
                     frmGauge.Settings.MinValue = double.Parse(XmlUtils.GetAttribute(gauge, "MinValue", "0"));
                     // Defaults for absent attributes are MinorTick 1, ShowMax and ShowMin false,
-                    // and GraphType BAR.
+                    // and GraphType BAR_GRAPH.
                     frmGauge.Settings.MinorTick = int.Parse(XmlUtils.GetAttribute(gauge, "MinorTick", "1"));
                     frmGauge.Settings.ShowMax = bool.Parse(XmlUtils.GetAttribute(gauge, "ShowMax","false"));
                     frmGauge.Settings.ShowMin = bool.Parse(XmlUtils.GetAttribute(gauge, "ShowMin","false"));
                     frmGauge.Settings.Symbol = XmlUtils.GetAttribute(gauge, "Symbol");
-                    frmGauge.Settings.GraphType = (GraphTypeEnum)Enum.Parse(typeof(GraphTypeEnum), XmlUtils.GetAttribute(gauge, "GraphType", GraphTypeEnum.BAR.ToString()));
+                    frmGauge.Settings.GraphType = (GraphTypeEnum)Enum.Parse(typeof(GraphTypeEnum), XmlUtils.GetAttribute(gauge, "GraphType", GraphTypeEnum.BAR_GRAPH.ToString()));
                     // A missing or non-numeric color attribute becomes null through GetColor.
                     frmGauge.Settings.IndicatorColor = GetColor(XmlUtils.GetAttribute(gauge, "IndicatorColor"));
                     frmGauge.Settings.BackgroundColor = GetColor(XmlUtils.GetAttribute(gauge, "BackgroundColor"));
