@@ -216,10 +216,10 @@ namespace DataReader
 
         private bool isValid(byte[] data)
         {
-            // Needs at least 14 bytes, bits 0x30 set in the first byte, and CR LF at bytes 12 and
-            // 13.
+            // Needs at least 14 bytes, the sign ('+' or '-') in the first byte, and CR LF at bytes
+            // 12 and 13.
             if (data == null || data.Length < 14) return false;
-            else if ((data[0] & 0x30) == 0x30 && data[12] == '\r' && data[13] == '\n') return true;
+            else if ((data[0] == '+' || data[0] == '-') && data[12] == '\r' && data[13] == '\n') return true;
             return false;
         }
 
