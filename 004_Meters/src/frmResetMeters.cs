@@ -135,8 +135,11 @@ namespace Meters
 
         private void frmResetMeters_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Stops ticks from refreshing the grid while the form closes.
+            // Stops ticks from refreshing the grid while the form closes, and meter changes from
+            // rebinding it once it is gone.
             timer1.Enabled = false;
+            MeterManager.OnMeterAddedEvent -= MeterManager_OnMeterAddedEvent;
+            MeterManager.OnMeterDeletedEvent -= MeterManager_OnMeterDeletedEvent;
         }
     }
 }
