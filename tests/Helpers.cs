@@ -90,6 +90,23 @@ namespace Tests
         }
     }
 
+    /// <summary>The program's main window, made once for the whole run as Program.Main makes it.</summary>
+    static class MainWindow
+    {
+        static App.frmMain _main;
+
+        /// <summary>Call on the UI thread.</summary>
+        public static App.frmMain Get()
+        {
+            if (_main == null)
+            {
+                _main = new App.frmMain();
+                _main.Show();
+            }
+            return _main;
+        }
+    }
+
     static class Reflect
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;

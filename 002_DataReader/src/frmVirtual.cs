@@ -416,10 +416,13 @@ namespace DataReader
 
         /// <summary>
         /// Every assignment fires the control's own handler, which writes back into the meter. The
-        /// mode must be selected before the option, because the option list depends on it.
+        /// mode must be selected before the option, because the option list depends on it; a new
+        /// option list writes its first option into the meter, so the options are read first.
         /// </summary>
         public void UpdateControls()
         {
+            var freqMode = VirtualMeter.FreqMode;
+            var voltageType = VirtualMeter.VoltageType;
             chkRandomize.Checked = VirtualMeter.IsRandom;
             txtMax.Value = VirtualMeter.Max;
             txtMin.Value = VirtualMeter.Min;
@@ -428,11 +431,11 @@ namespace DataReader
             switch (VirtualMeter.Mode)
             {
                 case ModeEnum.Frequency:
-                    cboOption.SelectedItem = VirtualMeter.FreqMode;
+                    cboOption.SelectedItem = freqMode;
                     break;
                 case ModeEnum.Voltage:
                 case ModeEnum.Current:
-                    cboOption.SelectedItem = VirtualMeter.VoltageType;
+                    cboOption.SelectedItem = voltageType;
                     break;
             }
         }

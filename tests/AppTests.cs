@@ -1,0 +1,94 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Gauges;
+using Meters;
+using CommonForms;
+using WindowManager;
+using Xunit;
+
+namespace Tests
+{
+    public class AppTests : IDisposable
+    {
+        public void Dispose()
+        {
+            UI.Run(() => { MainWindow.Get(); MeterManager.Enabled = false; FormManager.CloseAll(); MeterManager.Clear(); });
+        }
+
+        [Fact]
+        public void SetupFile_SavedAndOpenedAgain_GivesBackMetersAndWindows()
+        {
+            UI.Run(() =>
+            {
+                var main = MainWindow.Get();
+                Reflect.Call(main, "mnuNew_Click", main, EventArgs.Empty);
+                var serial = new Meter("Uni-T UT70B", "/dev/ttyS7", 2400, "bench");
+                serial.SmoothSamples = 3;
+                MeterManager.Add(serial);
+                MeterManager.Add(new Meter("Virtual", "", 0, "sim"));
+                FormManager.ShowMeterLog();
+                var gauge = new frmDigitalGauge { MdiParent = main };
+                gauge.Settings.Meter1Key = serial.Key;
+                gauge.Show();
+                gauge.Reload();
+                Assert.True(UI.WaitFor(() => main.Text.EndsWith("*"), 2000));
+
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+                main.SaveSetup(path);
+                Assert.EndsWith(Path.GetFileName(path), main.Text);
+                Reflect.Call(main, "mnuNew_Click", main, EventArgs.Empty);
+                Assert.Empty(MeterManager.List());
+                Assert.DoesNotContain(main.MdiChildren, f => f is frmDigitalGauge && !f.IsDisposed);
+
+                main.OpenSetup(path);
+                File.Delete(path);
+                var bench = MeterManager.Get(serial.Key);
+                Assert.Equal(new object[] { "bench", "/dev/ttyS7", 3 }, new object[] { bench.Name, bench.ComPort, bench.SmoothSamples });
+                Assert.Contains(MeterManager.List(), m => m.Name == "sim" && m.IsVirtual);
+                var restored = main.MdiChildren.OfType<frmDigitalGauge>().Single(f => !f.IsDisposed);
+                Assert.Equal(serial.Key, restored.Settings.Meter1Key);
+                Assert.Contains(main.MdiChildren, f => f is frmMeterLog && f.Visible);
+            });
+        }
+
+        static string RepoRoot()
+        {
+            var dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!File.Exists(Path.Combine(dir.FullName, "App.sln"))) dir = dir.Parent;
+            return dir.FullName;
+        }
+
+        [Fact]
+        public void SerialMeter_ReadsFramesFromTheStandInMeter()
+        {
+            Assert.Contains("libptyshim.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "run the tests under stubs/serial/with-shim");
+            string root = RepoRoot();
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string port = Path.Combine(dir, "dmm");
+            var sender = Process.Start(new ProcessStartInfo("bash", string.Format("\"{0}\" \"{1}\" \"{2}\" 0.2", Path.Combine(root, "stubs/serial/meter.sh"), port, Path.Combine(root, "stubs/serial/ut70b.frames"))) { UseShellExecute = false });
+            try
+            {
+                UI.Run(() =>
+                {
+                    Assert.True(UI.WaitFor(() => File.Exists(port)));
+                    var m = new Meter("Uni-T UT70B", port, 2400, "serial");
+                    m.Start();
+                    Assert.True(UI.WaitFor(() => Math.Abs(m.Value - 1.234) < 1e-9, 10000), "no frame reached the meter");
+                    Assert.True(UI.WaitFor(() => Math.Abs(m.Value - 1.25) < 1e-9, 10000));
+                    m.Stop();
+                    m.Dispose();
+                });
+            }
+            finally
+            {
+                sender.Kill();
+                sender.WaitForExit(5000);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
