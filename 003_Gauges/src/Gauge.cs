@@ -68,6 +68,18 @@ namespace Gauges
 			Unbind();
 		}
 
+		/// <summary>The Options button of a gauge window.</summary>
+		protected void Gauge_OptionsClick(object sender, EventArgs e)
+		{
+			ShowOptions();
+		}
+
+		/// <summary>The Reset button of a gauge window.</summary>
+		protected void Gauge_ResetClick(object sender, EventArgs e)
+		{
+			Reset();
+		}
+
 		/// <summary>
 		/// A value as the gauge shows it: meter 1's format, or for combined meters the value scaled
 		/// to a unit prefix and followed by Settings.Symbol.

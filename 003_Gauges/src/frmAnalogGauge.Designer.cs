@@ -53,7 +53,7 @@ namespace Gauges
 			this.btnReset.Text = "Reset";
 			this.btnReset.UseVisualStyleBackColor = true;
 			this.btnReset.Name = "btnReset";
-			this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+			this.btnReset.Click += new System.EventHandler(this.Gauge_ResetClick);
 			// 
 			// btnOptions
 			// 
@@ -64,7 +64,7 @@ namespace Gauges
 			this.btnOptions.Text = "Options";
 			this.btnOptions.UseVisualStyleBackColor = true;
 			this.btnOptions.Name = "btnOptions";
-			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
+			this.btnOptions.Click += new System.EventHandler(this.Gauge_OptionsClick);
 			// 
 			// picDial
 			// 
@@ -85,7 +85,7 @@ namespace Gauges
 			this.Controls.Add(this.picDial);
 			this.Controls.Add(this.panel1);
 			this.Name = "frmAnalogGauge";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGauge_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Gauge_FormClosing);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.ResumeLayout(false);

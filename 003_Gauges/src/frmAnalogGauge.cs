@@ -182,22 +182,5 @@ namespace Gauges
 			picDial.Invalidate();
 		}
 		#endregion
-
-		#region Controls Events
-		private void btnOptions_Click(object sender, EventArgs e)
-		{
-			ShowOptions();
-		}
-
-		private void btnReset_Click(object sender, EventArgs e)
-		{
-			Reset();
-		}
-
-		private void frmGauge_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			Gauge_FormClosing(sender, e);
-		}
-		#endregion
 	}
 }

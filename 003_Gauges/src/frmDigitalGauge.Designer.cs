@@ -55,7 +55,7 @@ namespace Gauges
 			this.btnReset.Text = "Reset";
 			this.btnReset.UseVisualStyleBackColor = true;
 			this.btnReset.Name = "btnReset";
-			this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+			this.btnReset.Click += new System.EventHandler(this.Gauge_ResetClick);
 			// 
 			// btnOptions
 			// 
@@ -66,7 +66,7 @@ namespace Gauges
 			this.btnOptions.Text = "Options";
 			this.btnOptions.UseVisualStyleBackColor = true;
 			this.btnOptions.Name = "btnOptions";
-			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
+			this.btnOptions.Click += new System.EventHandler(this.Gauge_OptionsClick);
 			// 
 			// lblText
 			// 
@@ -104,7 +104,7 @@ namespace Gauges
 			this.Controls.Add(this.lblText);
 			this.Controls.Add(this.panel1);
 			this.Name = "frmDigitalGauge";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGauge_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Gauge_FormClosing);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.ResumeLayout(false);

@@ -94,22 +94,5 @@ namespace Gauges
 			string max = Settings.ShowMax ? string.Format("Max: {0}", _max.HasValue ? FormatValue(_max.Value) : "-") : string.Empty;
 			lblMinMax.Text = (min + "   " + max).Trim();
 		}
-
-		#region Controls Events
-		private void btnOptions_Click(object sender, EventArgs e)
-		{
-			ShowOptions();
-		}
-
-		private void btnReset_Click(object sender, EventArgs e)
-		{
-			Reset();
-		}
-
-		private void frmGauge_FormClosing(object sender, FormClosingEventArgs e)
-		{
-			Gauge_FormClosing(sender, e);
-		}
-		#endregion
 	}
 }

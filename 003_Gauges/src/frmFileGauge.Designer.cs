@@ -54,7 +54,7 @@ namespace Gauges
 			this.btnReset.Text = "Reset";
 			this.btnReset.UseVisualStyleBackColor = true;
 			this.btnReset.Name = "btnReset";
-			this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
+			this.btnReset.Click += new System.EventHandler(this.Gauge_ResetClick);
 			// 
 			// btnOptions
 			// 
@@ -65,7 +65,7 @@ namespace Gauges
 			this.btnOptions.Text = "Options";
 			this.btnOptions.UseVisualStyleBackColor = true;
 			this.btnOptions.Name = "btnOptions";
-			this.btnOptions.Click += new System.EventHandler(this.btnOptions_Click);
+			this.btnOptions.Click += new System.EventHandler(this.Gauge_OptionsClick);
 			// 
 			// lblPath
 			// 
@@ -92,7 +92,7 @@ namespace Gauges
 			this.Controls.Add(this.lblPath);
 			this.Controls.Add(this.panel1);
 			this.Name = "frmFileGauge";
-			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmGauge_FormClosing);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Gauge_FormClosing);
 			this.panel1.ResumeLayout(false);
 			this.panel1.PerformLayout();
 			this.ResumeLayout(false);
