@@ -135,7 +135,7 @@ namespace Tests
         public void ES51922_Usb_ReassemblesTwoReportsIntoAFrame()
         {
             var m = new ES51922(0x1a86, 0xe008, 0);
-            var reports = Reports(Encoding.ASCII.GetBytes("101234;0008200\r\n".Remove(12, 2)));
+            var reports = Reports(Encoding.ASCII.GetBytes("101234;00080\r\n"));
             Reflect.Call(m, "_usb_DataReceived", reports[0]);
             Assert.Equal(0, m.Value);
             Reflect.Call(m, "_usb_DataReceived", reports[1]);
@@ -147,9 +147,8 @@ namespace Tests
         public void FS9922DMM4_Usb_ReassemblesTwoReportsIntoAFrame()
         {
             var m = new FS9922DMM4(0x1a86, 0xe008, 0);
-            var frame = new byte[] { (byte)'+', (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)' ', 0x31, 0x00, 0x00, 0x00, 0x80 & 0x7f, 0x00, (byte)'\r', (byte)'\n' };
-            frame[10] = 0x20; // range byte bit 5: resistance
-            frame[9] = 0x20;  // mode byte bit 5: kilo
+            // 1.234 kilo (mode byte 9 bit 5) ohms (range byte 10 bit 5)
+            var frame = new byte[] { (byte)'+', (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)' ', 0x31, 0x00, 0x00, 0x20, 0x20, 0x00, (byte)'\r', (byte)'\n' };
             foreach (var report in Reports(frame))
                 Reflect.Call(m, "_usb_DataReceived", report);
             Assert.Equal(1234, m.Value, 6);
