@@ -80,6 +80,12 @@ namespace Tests
                     Assert.True(UI.WaitFor(() => Math.Abs(m.Value - 1.234) < 1e-9, 10000), "no frame reached the meter");
                     Assert.True(UI.WaitFor(() => Math.Abs(m.Value - 1.25) < 1e-9, 10000));
                     m.Stop();
+                    // the same pty opens again and reads again
+                    int frames = 0;
+                    m.OnDataEvent += (s, e) => frames++;
+                    m.Start();
+                    Assert.True(UI.WaitFor(() => frames > 1, 10000), "no frame after the port was opened again");
+                    m.Stop();
                     m.Dispose();
                 });
             }

@@ -65,8 +65,15 @@ namespace Tests
             Assert.Equal(-1.234, m.Value, 6);
             Assert.Equal(ModeEnum.Voltage, m.Mode);
             Assert.Equal(VoltageTypeEnum.DC, m.VoltageType);
+            // a current frame ('=' range '1' is x1e-8) after the volts frame is read as current
+            m.UpdateValue(Es51964('1', "1234", '=') + "\n");
+            Assert.Equal(ModeEnum.Current, m.Mode);
+            Assert.Equal(1.234e-5, m.Value, 12);
+            // a frequency frame ('2') is a frequency, not a duty cycle
+            m.UpdateValue(Es51964('2', "1000", '2') + "\n");
+            Assert.Equal(FreqModeEnum.Frequency, m.FreqMode);
             m.UpdateValue("0012\n");
-            Assert.Equal(-1.234, m.Value, 6);
+            Assert.Equal(1000, m.Value, 6);
         }
 
         [Fact]
@@ -147,12 +154,13 @@ namespace Tests
         public void FS9922DMM4_Usb_ReassemblesTwoReportsIntoAFrame()
         {
             var m = new FS9922DMM4(0x1a86, 0xe008, 0);
-            // 1.234 kilo (mode byte 9 bit 5) ohms (range byte 10 bit 5)
-            var frame = new byte[] { (byte)'+', (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)' ', 0x31, 0x00, 0x00, 0x20, 0x20, 0x00, (byte)'\r', (byte)'\n' };
+            // 1.234 micro (mode byte 9 bit 7) volts (range byte 10 bit 7), AC (status byte 7 bit 3)
+            var frame = new byte[] { (byte)'+', (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)' ', 0x31, 0x08, 0x00, 0x80, 0x80, 0x00, (byte)'\r', (byte)'\n' };
             foreach (var report in Reports(frame))
                 Reflect.Call(m, "_usb_DataReceived", report);
-            Assert.Equal(1234, m.Value, 6);
-            Assert.Equal(ModeEnum.Resistance, m.Mode);
+            Assert.Equal(1.234e-6, m.Value, 12);
+            Assert.Equal(ModeEnum.Voltage, m.Mode);
+            Assert.Equal(VoltageTypeEnum.AC, m.VoltageType);
         }
 
         [Fact]
@@ -168,14 +176,22 @@ namespace Tests
             frame[12] = 0x8C; frame[11] = 0x4C; frame[10] = 0xCC; frame[9] = 0x2C; // 1 2 3 4
             int[] order = { 6, 13, 5, 11, 2, 7, 9, 8, 3, 10, 12, 0, 4, 1 };
             const string key = "jodenxunickxia";
-            var report = new byte[15];
-            for (int i = 0; i < 14; i++)
-                report[i + 1] = (byte)(frame[order[i]] + key[i]);
-            Reflect.Call(m, "_usb_DataReceived", report);
+            Action send = () =>
+            {
+                var report = new byte[15];
+                for (int i = 0; i < 14; i++)
+                    report[i + 1] = (byte)(frame[order[i]] + key[i]);
+                Reflect.Call(m, "_usb_DataReceived", report);
+            };
+            send();
             Assert.Equal(-0.01234, m.Value, 9);
             Assert.Equal(ModeEnum.Voltage, m.Mode);
             Assert.Equal(VoltageTypeEnum.DC, m.VoltageType);
             Assert.True(m.IsHold);
+            frame[3] = 0x10;            // frequency
+            send();
+            Assert.Equal(ModeEnum.Frequency, m.Mode);
+            Assert.Equal(FreqModeEnum.Frequency, m.FreqMode);
         }
 
         [Fact]

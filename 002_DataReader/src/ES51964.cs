@@ -52,9 +52,8 @@ namespace DataReader
                         default: throw new ApplicationException("Invalid Voltage Multiplier");
                     }
                     break;
-                // The current branches here and the '9' branch do not set Mode, so it keeps its
-                // previous value.
                 case (byte)'=':
+                    this.Mode = ModeEnum.Current;
                     switch (b0) {
                         case (byte)'0': mult = 0.000000001; break;
                         case (byte)'1': mult = 0.00000001; break;
@@ -62,6 +61,7 @@ namespace DataReader
                     }
                     break;
                 case (byte)'?':
+                    this.Mode = ModeEnum.Current;
                     switch (b0) {
                         case (byte)'0': mult = 0.0000001; break;
                         case (byte)'1': mult = 0.000001; break;
@@ -69,13 +69,15 @@ namespace DataReader
                     }
                     break;
                 case (byte)'0':
+                    this.Mode = ModeEnum.Current;
                     switch (b0) {
                         case (byte)'0': mult = 0.0001; break;
                         case (byte)'1': mult = 0.001; break;
                         default: throw new ApplicationException("Invalid Current Multiplier");
                     }
                     break;
-                // An unknown range digit here does not throw; the multiplier stays at 1.
+                // The '9' branch does not set Mode, so it keeps its previous value. An unknown range
+                // digit here does not throw; the multiplier stays at 1.
                 case (byte)'9':
                     switch (b0) {
                         case (byte)'0': mult = 0.001; break;
@@ -106,6 +108,7 @@ namespace DataReader
                     break;
                 case (byte)'2':
                     this.Mode = ModeEnum.Frequency;
+                    this.FreqMode = FreqModeEnum.Frequency;
                     switch (b0) {
                         case (byte)'0': mult = 0.01; break;
                         case (byte)'1': mult = 0.1; break;

@@ -34,7 +34,6 @@ namespace DataReader
         public FS9922DMM4(int VID, int PID, int idx) : base(VID, PID, idx) 
         { 
             buffer = new List<byte>(); 
-            bufferDecoding = Encoding.Default;
         }
         ~FS9922DMM4()
         {
@@ -180,7 +179,7 @@ namespace DataReader
 
         /// <summary>
         /// Each HID report holds a report ID, then a byte whose low 3 bits give the payload length
-        /// (0 to 7), then the payload. Payload bytes are masked to 7 bits. Two non-empty reports
+        /// (0 to 7), then the payload, kept with all eight bits. Two non-empty reports
         /// are joined into one frame.
         /// </summary>
         protected override void _usb_DataReceived(byte[] data)
@@ -189,8 +188,6 @@ namespace DataReader
             // Expects at least 9 bytes from the report.
             Array.Copy(data, 1, buf, 0, 8);
             int len = buf[0] & 0x07;
-            for (int i = 0; i < len; i++)
-                buf[i + 1] &= 0x7f;
 
             if (len > 0)
             {

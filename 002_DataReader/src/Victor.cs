@@ -90,7 +90,11 @@ namespace DataReader
             else if (Common.GetBit(sb3, 0)) Mode = ModeEnum.Voltage;
             else if (Common.GetBit(sb3, 1)) Mode = ModeEnum.Current;
             else if (Common.GetBit(sb3, 2)) Mode = ModeEnum.Resistance;
-            else if (Common.GetBit(sb3, 4)) Mode = ModeEnum.Frequency;
+            else if (Common.GetBit(sb3, 4))
+            {
+                Mode = ModeEnum.Frequency;
+                FreqMode = FreqModeEnum.Frequency;
+            }
             else if (Common.GetBit(sb3, 5)) Mode = ModeEnum.Capacitance;
             else if (Common.GetBit(sb3, 6))
             {
