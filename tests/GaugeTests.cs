@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -128,6 +129,15 @@ namespace Tests
                 var lines = File.ReadAllLines(path);
                 Assert.Single(lines);
                 Assert.Contains("\t3\t3.0000 V", lines[0]);
+
+                // a path in a missing folder is logged when the file is emptied at start
+                var log = new List<string>();
+                Global.LogEvent logged = (s, message) => log.Add(message);
+                Global.Instance.OnLogEvent += logged;
+                g.Settings.SavePath = Path.Combine(path + ".missing", "values.txt");
+                g.Reload();
+                Global.Instance.OnLogEvent -= logged;
+                Assert.Contains(log, l => l.StartsWith("Error: File Writer"));
                 g.Close();
                 File.Delete(path);
             });

@@ -174,6 +174,8 @@ namespace Tests
 
                 Assert.Equal(2, panel.Controls.OfType<TriggerAlertPanel>().Count(p => t.Alerts.Contains(p.TriggerAlert)));
                 Assert.Contains("alarm Trigger Tripped", log);
+                // the missing media file is logged, not thrown on another thread
+                Assert.Contains(log, l => l.StartsWith("Error: Alert alarm:"));
                 Feed(_m, Volts(1));
                 Assert.DoesNotContain(panel.Controls.OfType<TriggerAlertPanel>(), p => t.Alerts.Contains(p.TriggerAlert));
             });

@@ -72,8 +72,16 @@ namespace Gauges
 		protected override void Reset()
 		{
 			if (string.IsNullOrEmpty(Settings.SavePath)) return;
-			lock (_fileLock)
-				File.WriteAllText(Settings.SavePath, string.Empty);
+			try
+			{
+				lock (_fileLock)
+					File.WriteAllText(Settings.SavePath, string.Empty);
+			}
+			catch (Exception ex)
+			{
+				Utils.Global.Instance.AddLog(string.Format("Error: File Writer {0}: {1}", Settings.SavePath, ex.Message));
+				return;
+			}
 			ShowLast(string.Empty);
 		}
 		#endregion

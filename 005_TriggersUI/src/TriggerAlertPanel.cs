@@ -46,6 +46,8 @@ namespace TriggersUI
                         break;
                     case TriggerAlert.ModeEnum.MediaPlayer:
                         _player = new SoundPlayer(alert.MediaFile);
+                        // Play loads the file on another thread, out of this catch's reach.
+                        _player.Load();
                         _player.Play();
                         break;
                 }

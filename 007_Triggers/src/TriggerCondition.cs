@@ -14,9 +14,7 @@ namespace Triggers
             [Description(">")] GreaterThan,
             [Description(">=")] GreaterOrEqual,
             [Description("<")] LessThan,
-            [Description("<=")] LessOrEqual,
-            [Description("=")] Equal,
-            [Description("<>")] NotEqual
+            [Description("<=")] LessOrEqual
         }
 
         /// <summary>Key of the meter in MeterManager.</summary>
@@ -41,9 +39,7 @@ namespace Triggers
                 case ComparisonEnum.GreaterThan: return value.Value > Threshold;
                 case ComparisonEnum.GreaterOrEqual: return value.Value >= Threshold;
                 case ComparisonEnum.LessThan: return value.Value < Threshold;
-                case ComparisonEnum.LessOrEqual: return value.Value <= Threshold;
-                case ComparisonEnum.Equal: return value.Value == Threshold;
-                default: return value.Value != Threshold;
+                default: return value.Value <= Threshold;
             }
         }
 
