@@ -3,8 +3,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DataReader;
 using Gauges;
 using Meters;
+using Utils;
 using CommonForms;
 using WindowManager;
 using Xunit;
@@ -51,6 +53,86 @@ namespace Tests
                 var restored = main.MdiChildren.OfType<frmDigitalGauge>().Single(f => !f.IsDisposed);
                 Assert.Equal(serial.Key, restored.Settings.Meter1Key);
                 Assert.Contains(main.MdiChildren, f => f is frmMeterLog && f.Visible);
+            });
+        }
+
+        [Fact]
+        public void MeterSetup_RefusesASerialMeterWithNoPort_AndItsVirtualMeterKeepsItsWindowAcrossSaveAndOpen()
+        {
+            UI.Run(() =>
+            {
+                var main = MainWindow.Get();
+                Reflect.Call(main, "mnuNew_Click", main, EventArgs.Empty);
+                var setup = new frmMeterSetup();
+                setup.Show();
+                var model = Reflect.Get<ComboBox>(setup, "cboModel");
+                var add = Reflect.Get<Button>(setup, "btnAdd");
+                Reflect.Get<TextBox>(setup, "txtName").Text = "bench";
+                model.SelectedItem = SupportedModel.GetModelInfo("Uni-T UT70B");
+                Reflect.Get<ComboBox>(setup, "cboPort").Text = "";
+                Assert.Single(UI.DismissMessages(add.PerformClick));
+                Assert.Empty(MeterManager.List());
+
+                model.SelectedItem = SupportedModel.GetModelInfo("Virtual");
+                add.PerformClick();
+                setup.Close();
+                var vm = main.MdiChildren.OfType<frmVirtual>().Single(f => !f.IsDisposed);
+                Reflect.Get<CommonControls.ValueTextBox>(vm, "txtMin").Value = 0;
+                Reflect.Get<CommonControls.ValueTextBox>(vm, "txtMax").Value = 10;
+                Reflect.Get<ComboBox>(vm, "cboOption").SelectedItem = VoltageTypeEnum.DC;
+                vm.TrackValue = 30;
+                vm.Location = new System.Drawing.Point(70, 80);
+
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+                main.SaveSetup(path);
+                Reflect.Call(main, "mnuNew_Click", main, EventArgs.Empty);
+                main.OpenSetup(path);
+                File.Delete(path);
+                var back = main.MdiChildren.OfType<frmVirtual>().Single(f => !f.IsDisposed);
+                Assert.Equal(new object[] { 0.0, 10.0, VoltageTypeEnum.DC, 30, new System.Drawing.Point(70, 80) },
+                    new object[] { back.VirtualMeter.Min, back.VirtualMeter.Max, back.VirtualMeter.VoltageType, back.TrackValue, back.Location });
+            });
+        }
+
+        [Fact]
+        public void Open_KeepsEarlierLogLines_LogsUnknownModels_AndRefusesAForeignFile()
+        {
+            UI.Run(() =>
+            {
+                var main = MainWindow.Get();
+                Global.Instance.AddLog("before the log is shown");
+                string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+                File.WriteAllText(path, "<Setup><Meters><Meter Name=\"x\" Model=\"No Such Meter\" ComPort=\"p\" Baud=\"1\" /></Meters><Windows /></Setup>");
+                main.OpenSetup(path);
+                FormManager.ShowAppLog();
+                var log = main.MdiChildren.OfType<frmAppLog>().Single();
+                var items = Reflect.Get<ListBox>(log, "lstLog").Items.Cast<string>().ToList();
+                Assert.Contains(items, l => l.EndsWith(" : before the log is shown"));
+                Assert.Contains(items, l => l.Contains("could not be loaded"));
+
+                MeterManager.Add(new Meter("Debug Reader", "none", 19200, "kept"));
+                File.WriteAllText(path, "<Other />");
+                Assert.Throws<ApplicationException>(() => main.OpenSetup(path));
+                File.Delete(path);
+                Assert.Contains(MeterManager.List(), m => m.Name == "kept");
+            });
+        }
+
+        [Fact]
+        public void StartStopAllAndSave_ShowTheirErrors()
+        {
+            UI.Run(() =>
+            {
+                var main = MainWindow.Get();
+                Reflect.Call(main, "mnuNew_Click", main, EventArgs.Empty);
+                MeterManager.Add(new Meter("Uni-T UT70B", "", 2400, "no port"));
+                Assert.Single(UI.DismissMessages(() => Reflect.Call(main, "mnuStartStop_Click", main, EventArgs.Empty)));
+
+                string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(dir);
+                main.SaveSetup(Path.Combine(dir, "setup.xml"));
+                Directory.Delete(dir, true);
+                Assert.Single(UI.DismissMessages(() => Reflect.Call(main, "mnuSave_Click", main, EventArgs.Empty)));
             });
         }
 

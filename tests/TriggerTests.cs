@@ -173,7 +173,7 @@ namespace Tests
                 Global.Instance.OnLogEvent -= logged;
 
                 Assert.Equal(2, panel.Controls.OfType<TriggerAlertPanel>().Count(p => t.Alerts.Contains(p.TriggerAlert)));
-                Assert.Contains("alarm Trigger Tripped", log);
+                Assert.Single(log, "alarm Trigger Tripped");
                 // the missing media file is logged, not thrown on another thread
                 Assert.Contains(log, l => l.StartsWith("Error: Alert alarm:"));
                 Feed(_m, Volts(1));

@@ -154,6 +154,8 @@ namespace DataReader
         protected override void _OpenPort()
         {
             base._OpenPort();
+            // With no device found there is no HID device to set up.
+            if (_usb == null) return;
             if (this.IsUSB)
             {
                 // Written little-endian into bytes 1 to 4, after report ID 0. For example, 19200 =

@@ -79,12 +79,17 @@ namespace Meters
             get { return chkUSB.Checked && SelectedModel != null && SelectedModel.IsUSB; }
         }
 
-        /// <summary>An empty name or no model is refused with a message.</summary>
+        /// <summary>An empty name, no model, or a serial meter with no port is refused with a message.</summary>
         private bool ValidateFields()
         {
             if (string.IsNullOrWhiteSpace(txtName.Text) || SelectedModel == null)
             {
                 MessageBox.Show("Enter a name and choose a model.", "Meter Setup", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            if (SelectedModel.IsSerialPort && !UseUSB && string.IsNullOrWhiteSpace(cboPort.Text))
+            {
+                MessageBox.Show("Enter the port of a serial meter.", "Meter Setup", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
             return true;
@@ -108,6 +113,9 @@ namespace Meters
                 m = new Meter(model.Model, model.USBVID, model.USBPID, txtName.Text, MeterManager.ExistingMeterCount(model.USBVID, model.USBPID));
             else
                 m = new Meter(model.Model, cboPort.Text, (int)numBaud.Value, txtName.Text);
+            // The reader takes the meter's Key, as loading gives it, so its window settings are
+            // saved under it.
+            m.UpdateKey(m.Key);
             m.SampleDelay = (int)numSampleDelay.Value;
             m.SmoothSamples = (int)numSmoothSamples.Value;
             MeterManager.Add(m);

@@ -28,11 +28,13 @@ namespace App
             InitializeComponent();
             Global.Instance.MDIParent = this;
             MeterManager.OnRunningChanged += MeterManager_OnRunningChanged;
+            FormManager.Init();
         }
 
         private void frmMain_Load(object sender, EventArgs e)
         {
             _alerts = new frmAlerts();
+            _alerts.MdiParent = this;
             _alerts.Show();
             UpdateTitle();
         }
@@ -53,17 +55,22 @@ namespace App
         }
 
         /// <summary>
-        /// Closes the windows, then loads the meters and the window layout of the setup file; a meter
-        /// that cannot be built is left out and logged.
+        /// Refuses a file without the Meters and Windows elements; otherwise closes the windows, then
+        /// loads the meters and the window layout of the setup file; a meter that cannot be built is
+        /// left out and logged.
         /// </summary>
         internal void OpenSetup(string fileName)
         {
             XmlDocument doc = new XmlDocument();
             doc.Load(fileName);
+            XmlNode meters = doc.DocumentElement.SelectSingleNode("Meters");
+            XmlNode windows = doc.DocumentElement.SelectSingleNode("Windows");
+            if (meters == null || windows == null)
+                throw new ApplicationException(string.Format("{0} is not a setup file.", Path.GetFileName(fileName)));
             FormManager.CloseAll();
-            if (!MeterManager.Load(doc.DocumentElement.SelectSingleNode("Meters")))
+            if (!MeterManager.Load(meters))
                 Global.Instance.AddLog(string.Format("Error: some meters in {0} could not be loaded", fileName));
-            FormManager.Load(doc.DocumentElement.SelectSingleNode("Windows"));
+            FormManager.Load(windows);
             _fileName = fileName;
             UpdateTitle();
         }
@@ -105,9 +112,18 @@ namespace App
         private void mnuSave_Click(object sender, EventArgs e)
         {
             if (_fileName == null)
+            {
                 mnuSaveAs_Click(sender, e);
-            else
+                return;
+            }
+            try
+            {
                 SaveSetup(_fileName);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Save Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void mnuSaveAs_Click(object sender, EventArgs e)
@@ -143,9 +159,18 @@ namespace App
                 frm.ShowDialog(this);
         }
 
+        /// <summary>A meter that cannot start stops the rest from starting; the error is shown.</summary>
         private void mnuStartStop_Click(object sender, EventArgs e)
         {
-            MeterManager.Enabled = !MeterManager.Enabled;
+            try
+            {
+                MeterManager.Enabled = !MeterManager.Enabled;
+            }
+            catch (Exception ex)
+            {
+                mnuStartStop.Checked = MeterManager.Enabled;
+                MessageBox.Show(ex.Message, "Start/Stop All", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void MeterManager_OnRunningChanged(object sender, EventArgs e)

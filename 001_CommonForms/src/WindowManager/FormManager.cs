@@ -76,11 +76,13 @@ namespace WindowManager
         /// <summary>
         /// Closes the three held forms first, then all MDI children, then any other open form
         /// except the MDI container. Each Close is wrapped so that one failure does not stop the
-        /// rest.
+        /// rest. Until the application closes, a log window that was never shown is left as it
+        /// is: Close would dispose it without its FormClosing handler, so it keeps its lines and
+        /// keeps listening, as it does when the user closes it.
         /// </summary>
         public static void CloseAll()
         {
-            if (_meterLog != null && !_meterLog.IsDisposed)
+            if (_meterLog != null && !_meterLog.IsDisposed && (_meterLog.Created || Global.Instance.Closing))
             {
                 try
                 {
@@ -88,7 +90,7 @@ namespace WindowManager
                 }
                 catch { }
             }
-            if (_appLog != null && !_appLog.IsDisposed)
+            if (_appLog != null && !_appLog.IsDisposed && (_appLog.Created || Global.Instance.Closing))
             {
                 try
                 {
