@@ -86,12 +86,14 @@ namespace CommonForms
         #region Public Functions
         /// <summary>
         /// This can be called from any thread. Off the UI thread it re-invokes itself synchronously
-        /// on the UI thread. New lines go to the top, stamped with local time.
+        /// on the UI thread, through the main window while this one has no handle yet. New lines go
+        /// to the top, stamped with local time.
         /// </summary>
         public void AddLog(string Data)
         {
             MethodInvoker mi = null;
-            if (this.InvokeRequired)
+            Control ui = IsHandleCreated || Global.Instance.MDIParent == null ? this : Global.Instance.MDIParent;
+            if (ui.InvokeRequired)
             {
                 if (mi == null)
                     mi = new MethodInvoker(
@@ -99,7 +101,7 @@ namespace CommonForms
                         {
                             AddLog(Data);
                         });
-                this.Invoke(mi);
+                ui.Invoke(mi);
             }
             else
                 lstLog.Items.Insert(0, string.Format("{0:yyyy-MM-dd HH:mm:ss} : {1}", DateTime.Now, Data));

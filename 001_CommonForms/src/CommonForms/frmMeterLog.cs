@@ -40,14 +40,15 @@ namespace CommonForms
         }
 
         /// <summary>
-        /// This can be called from any thread; off the UI thread it re-invokes itself on it. New
-        /// lines go to the top.
+        /// This can be called from any thread; off the UI thread it re-invokes itself on it,
+        /// through the main window while this one has no handle yet. New lines go to the top.
         /// </summary>
         private void AddLog(string line)
         {
-            if (InvokeRequired)
+            Control ui = IsHandleCreated || Global.Instance.MDIParent == null ? this : Global.Instance.MDIParent;
+            if (ui.InvokeRequired)
             {
-                Invoke(new MethodInvoker(() => AddLog(line)));
+                ui.Invoke(new MethodInvoker(() => AddLog(line)));
                 return;
             }
             lstLog.Items.Insert(0, line);
