@@ -79,7 +79,9 @@ namespace Meters
             get { return chkUSB.Checked && SelectedModel != null && SelectedModel.IsUSB; }
         }
 
-        /// <summary>An empty name, no model, or a serial meter with no port is refused with a message.</summary>
+        /// <summary>
+        /// An empty name, no model, or a serial meter with no port is refused with a message.
+        /// </summary>
         private bool ValidateFields()
         {
             if (string.IsNullOrWhiteSpace(txtName.Text) || SelectedModel == null)
