@@ -112,26 +112,23 @@ namespace App
         private void mnuSave_Click(object sender, EventArgs e)
         {
             if (_fileName == null)
-            {
                 mnuSaveAs_Click(sender, e);
-                return;
-            }
-            try
-            {
-                SaveSetup(_fileName);
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message, "Save Setup", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
+            else
+                SaveShowingErrors(_fileName);
         }
 
         private void mnuSaveAs_Click(object sender, EventArgs e)
         {
             if (saveFileDialog1.ShowDialog() != DialogResult.OK) return;
+            SaveShowingErrors(saveFileDialog1.FileName);
+        }
+
+        /// <summary>Save and Save As: a write error is shown in a message box.</summary>
+        private void SaveShowingErrors(string fileName)
+        {
             try
             {
-                SaveSetup(saveFileDialog1.FileName);
+                SaveSetup(fileName);
             }
             catch (Exception ex)
             {
