@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -63,6 +65,7 @@ namespace Tests
             // range '0' of volts is x0.001; byte 12: sign (bit 0), DC (bit 3)
             m.UpdateValue(Es51964('0', "1234", ';', 0, 8 | 1) + "\n");
             Assert.Equal(-1.234, m.Value, 6);
+            Assert.Equal(-1234, m.RawValue, 6);
             Assert.Equal(ModeEnum.Voltage, m.Mode);
             Assert.Equal(VoltageTypeEnum.DC, m.VoltageType);
             // a current frame ('=' range '1' is x1e-8) after the volts frame is read as current
@@ -113,6 +116,38 @@ namespace Tests
         }
 
         [Fact]
+        public void FS9721LP3_Serial_SyncsAgainAfterAByteTooMany()
+        {
+            Assert.Contains("libptyshim.so", Environment.GetEnvironmentVariable("LD_PRELOAD") ?? "run the tests under stubs/serial/with-shim");
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string port = Path.Combine(dir, "dmm");
+            var socat = Process.Start(new ProcessStartInfo("socat", string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={0}.in", port)) { UseShellExecute = false });
+            var m = new FS9721LP3(port, 2400);
+            try
+            {
+                Assert.True(UI.WaitFor(() => File.Exists(port) && File.Exists(port + ".in")));
+                // the frame of the decode test with each byte's position 1 to 14 in its high nibble
+                int[] low = { 0x2, 0x8, 0x5, 0x5, 0xb, 0x9, 0xf, 0x2, 0x7, 0x0, 0x8, 0x1, 0x4, 0x0 };
+                var minus = low.Select((b, i) => (byte)((i + 1) << 4 | b)).ToArray();
+                var plus = (byte[])minus.Clone();
+                plus[1] = 0x20;     // no sign
+                var line = minus.Concat(minus).Concat(new byte[] { 0x00 }).Concat(plus).Concat(plus).Concat(plus).Concat(plus).ToArray();
+                m.Open();
+                using (var pty = new FileStream(port + ".in", FileMode.Open, FileAccess.Write))
+                    pty.Write(line, 0, line.Length);
+                Assert.True(UI.WaitFor(() => Math.Abs(m.Value - 0.01234) < 1e-9), "no frame was read after the extra byte");
+            }
+            finally
+            {
+                m.Close();
+                socat.Kill();
+                socat.WaitForExit(5000);
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void FS9922DMM4_DecodesFrameAndRefusesShortFrame()
         {
             var m = new FS9922DMM4("none", 2400);
@@ -126,11 +161,11 @@ namespace Tests
         }
 
         /// <summary>Splits a frame into HID reports of a report ID, a length byte and up to 7 payload bytes.</summary>
-        static byte[][] Reports(byte[] frame)
+        static byte[][] Reports(byte[] frame, int size = 7)
         {
-            return Enumerable.Range(0, (frame.Length + 6) / 7).Select(i =>
+            return Enumerable.Range(0, (frame.Length + size - 1) / size).Select(i =>
             {
-                var part = frame.Skip(i * 7).Take(7).ToArray();
+                var part = frame.Skip(i * size).Take(size).ToArray();
                 var report = new byte[9];
                 report[1] = (byte)(0xf0 | part.Length);
                 part.CopyTo(report, 2);
@@ -148,6 +183,10 @@ namespace Tests
             Reflect.Call(m, "_usb_DataReceived", reports[1]);
             Assert.Equal(1.234, m.Value, 6);
             Assert.Equal(ModeEnum.Voltage, m.Mode);
+            // the tail of a frame, then a whole one, each byte in a report of its own
+            foreach (var report in Reports(Encoding.ASCII.GetBytes("34;00080\r\n102345;00080\r\n"), 1))
+                Reflect.Call(m, "_usb_DataReceived", report);
+            Assert.Equal(2.345, m.Value, 6);
         }
 
         [Fact]
@@ -156,7 +195,9 @@ namespace Tests
             var m = new FS9922DMM4(0x1a86, 0xe008, 0);
             // 1.234 micro (mode byte 9 bit 7) volts (range byte 10 bit 7), AC (status byte 7 bit 3)
             var frame = new byte[] { (byte)'+', (byte)'1', (byte)'2', (byte)'3', (byte)'4', (byte)' ', 0x31, 0x08, 0x00, 0x80, 0x80, 0x00, (byte)'\r', (byte)'\n' };
-            foreach (var report in Reports(frame))
+            // the reading starts with the second half of a frame
+            var reports = Reports(frame);
+            foreach (var report in new[] { reports[1] }.Concat(reports))
                 Reflect.Call(m, "_usb_DataReceived", report);
             Assert.Equal(1.234e-6, m.Value, 12);
             Assert.Equal(ModeEnum.Voltage, m.Mode);

@@ -103,6 +103,7 @@ namespace Tests
                 Reflect.Call(g, "tbProgress_Scroll", g, EventArgs.Empty);
                 Assert.Equal(6.0, (double)shown.Rows[0]["Value"], 6);
                 Assert.Equal(50, shown.Rows.Count);
+                Assert.Equal(6.0, chart.Series[0].Points[0].YValue, 6);
                 g.Close();
             });
         }

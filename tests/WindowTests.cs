@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using CommonForms;
@@ -36,6 +37,9 @@ namespace Tests
         {
             UI.Run(() =>
             {
+                // the timer window exists from the start, but only a shown one is saved
+                typeof(FormManager).GetField("_timer", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new frmTimer());
+                Assert.Null(FormManager.Save().SelectSingleNode("Timer"));
                 var main = Global.Instance.MDIParent;
                 var virt = new Meter("Virtual", "", 0, "virtual");
                 MeterManager.Add(virt);

@@ -266,8 +266,12 @@ namespace DataReader {
 			try {
 				// Abort is used only when the listener is still inside its loop after the 3-second
 				// wait.
-				if (_listenThread != null && _inLoop)
+				if (_listenThread != null && _inLoop) {
 					_listenThread.Abort();
+					// An aborted USB listener never reaches its own close of the stream.
+					if (_usbStream != null) _usbStream.Close();
+					_usbStream = null;
+				}
 			}
 			catch { }
 			_listenThread = null;
@@ -326,7 +330,8 @@ namespace DataReader {
 				Thread.Sleep(0);
 			} while (_isRunning);
 			_inLoop = false;
-            // The stream is closed here on the listener thread, not in _ClosePort.
+            // The stream is closed here on the listener thread, or by _ClosePort when it aborts
+            // the listener.
             if (_usbStream != null)
                 _usbStream.Close();
 			_usbStream = null;

@@ -75,6 +75,7 @@ namespace DataReader {
 			_isRunning = false;
 		}
 		public override void Dispose() {
+			_Cleanup();
 		}
 
 		internal static readonly SupportedModel[] SupportedModels = new SupportedModel[] {

@@ -356,24 +356,16 @@ namespace DataReader
             for (int i = 0; i < len; i++)
                 seg[i + 1] &= 0x7f;
 
-            if (len > 0)
+            // The last 14 payload bytes are kept, and they are decoded once they form a frame,
+            // however the reports split it.
+            for (int i = 1; i <= len; i++)
             {
-                // A frame is assembled from exactly two non-empty reports: the first starts it and
-                // the second completes it.
-                if (buffer.Count == 0)
-                {
-                    // Start New
-                    buffer.AddRange(THCUtils.Common.SubArray(seg, 1, len));
-                }
-                else if (buffer.Count > 0)
+                buffer.Add(seg[i]);
+                if (buffer.Count > 14) buffer.RemoveAt(0);
+                if (isValid(buffer.ToArray()))
                 {
                     HasBuffer = true;
-                    // Complete
-                    buffer.AddRange(THCUtils.Common.SubArray(seg, 1, len));
-                    if (isValid(buffer.ToArray()))
-                        base._usb_DataReceived(buffer.ToArray());
-                    // The buffer is cleared whether or not the frame passed, so one bad pair never
-                    // spills into the next.
+                    base._usb_DataReceived(buffer.ToArray());
                     buffer.Clear();
                 }
             }

@@ -105,8 +105,8 @@ namespace DataReader {
 						default: throw new ApplicationException("Invalid Current Multiplier");
 					}
 					break;
-				// Mode is left unchanged in this function; only the scale is set.
 				case (byte)'?':
+					Mode = ModeEnum.Current;
 					multiplier = 0.001;
 					break;
 				default:

@@ -38,6 +38,8 @@ namespace DataReader
             this.IsBatteryWarn = THCUtils.Common.GetBit(b11, 2);
             if (THCUtils.Common.GetBit(b12, 0))
                 this.Value *= -1.0;
+            // RawValue holds the signed count before scaling, as in the other chips.
+            this.RawValue = this.Value;
 
             double mult = 1.0;
             switch (e) {
@@ -140,10 +142,12 @@ namespace DataReader
                     this.Mode = ModeEnum.Temperature;
                     this.TempMode = (TempModeEnum)(THCUtils.Common.GetBit(b11, 3) ? 0 : 1);
                     break;
-                // '>' and any unlisted function code fall through with multiplier 1 and no error,
-                // unlike the other chips.
+                // '>' keeps multiplier 1; any unlisted function code is refused, as in the other
+                // chips.
                 case (byte)'>':
                     break;
+                default:
+                    throw new ApplicationException("Invalid Multimeter Mode");
             }
             this.Value *= mult;
             this.Multiplier = mult;

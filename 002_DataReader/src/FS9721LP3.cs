@@ -65,10 +65,10 @@ namespace DataReader
             {
                 try
                 {
-                    // Synchronizing happens once per listener run. The high nibble of the byte
-                    // just read is its position, so the rest of that frame is skipped. For
-                    // example, position 5 skips bytes 6 to 14, which is 9 reads, and the next Read
-                    // starts at byte 1.
+                    // Synchronizing happens when the listener starts and again after a frame that
+                    // does not start at position 1. The high nibble of the byte just read is its
+                    // position, so the rest of that frame is skipped. For example, position 5
+                    // skips bytes 6 to 14, which is 9 reads, and the next Read starts at byte 1.
                     if (!Sync)
                     {
                         byte b = (byte)_port.ReadByte();
@@ -88,6 +88,8 @@ namespace DataReader
                             int res = _port.Read(bytes, 0, 14);
                             if (res == 14)
                             {
+                                // A byte lost or added on the line shifts every later frame.
+                                Sync = (bytes[0] >> 4) == 1;
                                 Buffer = bufferDecoding.GetString(bytes);
                                 // Raw data is reported before decoding, so it still reaches
                                 // listeners when UpdateValue throws. The update event fires only

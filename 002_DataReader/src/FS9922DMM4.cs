@@ -181,8 +181,8 @@ namespace DataReader
 
         /// <summary>
         /// Each HID report holds a report ID, then a byte whose low 3 bits give the payload length
-        /// (0 to 7), then the payload, kept with all eight bits. Two non-empty reports
-        /// are joined into one frame.
+        /// (0 to 7), then the payload, kept with all eight bits. The last 14 bytes received are
+        /// kept, and they are decoded once they form a frame, however the reports split it.
         /// </summary>
         protected override void _usb_DataReceived(byte[] data)
         {
@@ -191,25 +191,16 @@ namespace DataReader
             Array.Copy(data, 1, buf, 0, 8);
             int len = buf[0] & 0x07;
 
-            if (len > 0)
+            for (int i = 1; i <= len; i++)
             {
-                //first frame
-                if (buffer.Count == 0)
-                {
-                    buffer.AddRange(buf.SubArray(1, len));
-                }
-                //second frame
-                else if (buffer.Count > 0)
+                buffer.Add(buf[i]);
+                if (buffer.Count > 14) buffer.RemoveAt(0);
+                if (isValid(buffer.ToArray()))
                 {
                     HasBuffer = true;
-                    // The buffer is cleared after every second non-empty report, whether or not
-                    // the joined data passed isValid.
-                    buffer.AddRange(buf.SubArray(1, len));
-                    if (isValid(buffer.ToArray()))
-                        base._usb_DataReceived(buffer.ToArray());
+                    base._usb_DataReceived(buffer.ToArray());
                     buffer.Clear();
                 }
-
             }
         }
 

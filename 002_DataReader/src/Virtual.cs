@@ -71,9 +71,9 @@ namespace DataReader
         {
             // Guards against starting a second worker thread.
             if (_isRunning) return;
-            // Cleared before the thread starts, so Close cannot see a stale true from an earlier
-            // run.
-            _inLoop = false;
+            // Set before the thread starts, so a Close right after Open still waits for the new
+            // worker to leave its loop.
+            _inLoop = true;
             _isRunning = true;
             _worker = new Thread(GenerateData);
             _worker.Start();

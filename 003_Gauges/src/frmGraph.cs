@@ -279,6 +279,7 @@ namespace Gauges {
           _showValues.AcceptChanges();
         }
       }
+      chart1.DataBind();
     }
 
     private void chkLiveFeed_CheckedChanged(object sender, EventArgs e) {
@@ -307,6 +308,7 @@ namespace Gauges {
             _showValues.AcceptChanges();
           }
         }
+        chart1.DataBind();
       }
     }
 

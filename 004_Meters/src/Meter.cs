@@ -504,13 +504,14 @@ namespace Meters
 
         /// <summary>
         /// Replaces the driver for a new model, restarting it if it was running; USB meters always
-        /// reopen at index 0. The old driver is not disposed here.
+        /// reopen at index 0. The old driver is disposed, and the new one takes the meter's Key.
         /// </summary>
         public void SetNewMeter(string Model)
         {
             this.Model = Model;
             bool WasRunning = IsRunning;
             if (IsRunning) Stop();
+            if (_meter != null) _meter.Dispose();
             if (VID > 0)
             {
                 _meter = SupportedModel.GetMeter(Model, VID, PID, 0);
@@ -520,6 +521,7 @@ namespace Meters
                 _meter = SupportedModel.GetMeter(Model, ComPort, Baud);
             }
             _meter.SetName(Name);
+            _meter.Key = _uniqueKey;
 
             if (WasRunning) Start();
         }

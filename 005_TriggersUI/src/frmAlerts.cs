@@ -59,6 +59,7 @@ namespace TriggersUI
 
             pnl.Abort();
             alertPanel.Controls.Remove(pnl);
+            pnl.Dispose();
         }
 
         /// <summary>

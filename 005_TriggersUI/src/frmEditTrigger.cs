@@ -158,6 +158,8 @@ namespace TriggersUI
                 errorProvider1.SetError(txtName, "Specify a Name");
                 e.Cancel = true;
             }
+            else
+                errorProvider1.SetError(txtName, string.Empty);
         }
 
         private void btnDelCondition_Click(object sender, EventArgs e)

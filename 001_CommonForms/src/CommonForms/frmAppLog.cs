@@ -81,6 +81,7 @@ namespace CommonForms
                     MessageBox.Show("Error Writing to " + filePath, "Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            dlg.Dispose();
         }
 
         #region Public Functions

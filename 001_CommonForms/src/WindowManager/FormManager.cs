@@ -107,16 +107,19 @@ namespace WindowManager
                 catch { }
             }
             // Children already closed above are skipped by the IsDisposed check.
-            foreach (Form child in Global.Instance.MDIParent.MdiChildren)
+            if (Global.Instance.MDIParent != null)
             {
-                try
+                foreach (Form child in Global.Instance.MDIParent.MdiChildren)
                 {
-                    if (!child.IsDisposed)
+                    try
                     {
-                        child.Close();
+                        if (!child.IsDisposed)
+                        {
+                            child.Close();
+                        }
                     }
+                    catch { }
                 }
-                catch { }
             }
             // ToArray copies the list first, because closing a form removes it from
             // Application.OpenForms and the live collection cannot be enumerated while it changes.
@@ -154,7 +157,9 @@ namespace WindowManager
                 root.AppendChild(logElem);
             }
 
-            if (_timer != null && !_timer.IsDisposed)
+            // The timer, too, is written only while it is visible; it exists from the start, shown
+            // or not.
+            if (_timer != null && !_timer.IsDisposed && _timer.Visible)
             {
                 XmlElement logElem = doc.CreateElement("Timer");
                 logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Left", _timer.Left.ToString()));
