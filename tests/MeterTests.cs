@@ -64,6 +64,7 @@ namespace Tests
                 Assert.Equal(ModeEnum.Resistance, m.Mode);
                 Assert.Equal(100, m.Min.Value, 6);
                 Assert.Equal(100, m.Average, 6);
+                m.Dispose();
             });
         }
 
@@ -93,6 +94,7 @@ namespace Tests
                 Feed(m, Volts(3));
                 Assert.Equal(1, updates);
                 Assert.Equal(3, m.Value, 6);
+                m.Dispose();
             });
         }
 
@@ -150,6 +152,7 @@ namespace Tests
                 MeterManager.Delete(a.Key);
                 Assert.Null(MeterManager.Get(a.Key));
                 Assert.Throws<ApplicationException>(() => MeterManager.Delete(a.Key));
+                a.Dispose();
                 MeterManager.Clear();
                 Assert.Empty(MeterManager.List());
                 Assert.NotEqual(string.Empty, MeterManager.Test("Virtual", "", 0));
