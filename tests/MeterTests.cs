@@ -210,6 +210,10 @@ namespace Tests
                 Assert.Null(m.Max);
                 Assert.Equal(0, m.Average);
                 frm.Close();
+                // a closed window no longer rebinds when the meters change
+                MeterManager.Add(DebugMeter("later"));
+                MeterManager.Delete(m.Key);
+                m.Dispose();
             });
         }
     }
