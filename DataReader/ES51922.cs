@@ -67,7 +67,7 @@ namespace DataReader
             if (IsUSB)
             {
                 // Fixed at 19200, matching DefaultSerialSpeed, regardless of the Baud argument.
-                UInt32 baud = (UInt32)19200;
+                UInt32 baud = 19200;
                 // Feature report laid out as a report ID, four baud bytes low byte first, then
                 // 0x03. For example 19200 (0x4B00) gives bytes 00 4B 00 00.
                 var cmd_set_baudrate = new byte[_usb.MaxOutputReportLength];
@@ -128,8 +128,7 @@ namespace DataReader
             else if ((bytes[10] & 0x04) != 0)
                 this.VoltageType = VoltageTypeEnum.AC;
 
-            // Bit set gives RangeModeEnum.Auto (0); bit clear gives Manual (1).
-            this.RangeMode = (RangeModeEnum)((bytes[10] & 0x02) != 0 ? 0 : 1);
+            this.RangeMode = (bytes[10] & 0x02) != 0 ? RangeModeEnum.Auto : RangeModeEnum.Manual;
 
             if ((bytes[7] & 0x01) != 0)
                 Level = LevelEnum.OL;
@@ -144,8 +143,7 @@ namespace DataReader
             else if ((bytes[9] & 0x02) != 0)
                 Peak = PeakEnum.Min;
             Debug.WriteLine("{0}:{1}:{2}:{3}:{4}:{5}:{6}", sb0, sb1, sb2, sb3, sb4, sb5, sb6);
-            // Bit set gives Duty (0); bit clear gives Frequency (1).
-            this.FreqMode = (FreqModeEnum)(THCUtils.Common.GetBit(sb2, 3) ? 0 : 1);
+            this.FreqMode = THCUtils.Common.GetBit(sb2, 3) ? FreqModeEnum.Duty : FreqModeEnum.Frequency;
             #region Mode and Multiplier
             // Stays 1.0 for modes that never set it, such as 0x39 and temperature.
             Double mul = 1.0;
@@ -324,9 +322,8 @@ namespace DataReader
                     break;
                 case 0x34:
                     Mode = ModeEnum.Temperature;
-                    // Reads the same bit as FreqMode. Set gives Celcius (0); clear gives
-                    // Fahrenheit (1).
-                    this.TempMode = (TempModeEnum)(THCUtils.Common.GetBit(sb2, 3) ? 0 : 1);
+                    // Reads the same bit as FreqMode.
+                    this.TempMode = THCUtils.Common.GetBit(sb2, 3) ? TempModeEnum.Celcius : TempModeEnum.Fahrenheit;
                     if (TempMode == TempModeEnum.Fahrenheit)
                         this.Value = THCUtils.Common.ConvertCelsiusToFahrenheit(this.Value);
                     break;

@@ -39,9 +39,9 @@ namespace DataReader {
 			// RawValue holds the signed digit count before scaling; e.g. digits "1234" with
 			// multiplier 0.001 give RawValue 1234 and Value 1.234.
 			RawValue = Value;
-			VoltageType = (VoltageTypeEnum)(THCUtils.Common.GetBit(b8, 3) ? 1 : 0);
-			RangeMode = (RangeModeEnum)(THCUtils.Common.GetBit(b8, 2) ? 0 : 1);
-			Level = (LevelEnum)((THCUtils.Common.GetBit(b6, 0) || THCUtils.Common.GetBit(b6, 1)) ? 0 : 1);
+			VoltageType = THCUtils.Common.GetBit(b8, 3) ? VoltageTypeEnum.DC : VoltageTypeEnum.AC;
+			RangeMode = THCUtils.Common.GetBit(b8, 2) ? RangeModeEnum.Auto : RangeModeEnum.Manual;
+			Level = (THCUtils.Common.GetBit(b6, 0) || THCUtils.Common.GetBit(b6, 1)) ? LevelEnum.OL : LevelEnum.Normal;
 			FreqMode = FreqModeEnum.Frequency;
 
 			double multiplier = 1.0;

@@ -27,9 +27,9 @@ namespace DataReader {
 			if (THCUtils.Common.GetBit(b6, 2))
 				Value *= -1.0;
 			RawValue = Value;
-			VoltageType = (VoltageTypeEnum)(THCUtils.Common.GetBit(b8, 3) ? 1 : 0);
-			RangeMode = (RangeModeEnum)(THCUtils.Common.GetBit(b8, 1) ? 0 : 1);
-			Level = (LevelEnum)(THCUtils.Common.GetBit(b6, 0) ? 0 : 1);
+			VoltageType = THCUtils.Common.GetBit(b8, 3) ? VoltageTypeEnum.DC : VoltageTypeEnum.AC;
+			RangeMode = THCUtils.Common.GetBit(b8, 1) ? RangeModeEnum.Auto : RangeModeEnum.Manual;
+			Level = THCUtils.Common.GetBit(b6, 0) ? LevelEnum.OL : LevelEnum.Normal;
 			FreqMode = FreqModeEnum.Frequency;
 
 			double multiplier = 1.0;
@@ -132,7 +132,7 @@ namespace DataReader {
 				// Temperature keeps multiplier 1, so Value is the raw digit count.
 				case (byte)'4':
 					Mode = ModeEnum.Temperature;
-					TempMode = (TempModeEnum)(THCUtils.Common.GetBit(b6, 3) ? 0 : 1);
+					TempMode = THCUtils.Common.GetBit(b6, 3) ? TempModeEnum.Celcius : TempModeEnum.Fahrenheit;
 					break;
 				default:
 					throw new ApplicationException("Invalid Multimeter Mode");

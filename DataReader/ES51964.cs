@@ -32,9 +32,9 @@ namespace DataReader
             // Byte 1 is skipped; the four digits start at byte 2.
             string str = Buffer.Substring(2, 4);
             this.Value = double.Parse(str);
-            this.RangeMode = (RangeModeEnum)(THCUtils.Common.GetBit(b12, 1) ? 0 : 1);
-            this.VoltageType = (VoltageTypeEnum)(THCUtils.Common.GetBit(b12, 3) ? 1 : 0);
-            this.Level = (LevelEnum)((THCUtils.Common.GetBit(b13, 3)) ? 0 : 1);
+            this.RangeMode = THCUtils.Common.GetBit(b12, 1) ? RangeModeEnum.Auto : RangeModeEnum.Manual;
+            this.VoltageType = THCUtils.Common.GetBit(b12, 3) ? VoltageTypeEnum.DC : VoltageTypeEnum.AC;
+            this.Level = THCUtils.Common.GetBit(b13, 3) ? LevelEnum.OL : LevelEnum.Normal;
             this.IsBatteryWarn = THCUtils.Common.GetBit(b11, 2);
             if (THCUtils.Common.GetBit(b12, 0))
                 this.Value *= -1.0;
@@ -140,7 +140,7 @@ namespace DataReader
                     break;
                 case (byte)'4':
                     this.Mode = ModeEnum.Temperature;
-                    this.TempMode = (TempModeEnum)(THCUtils.Common.GetBit(b11, 3) ? 0 : 1);
+                    this.TempMode = THCUtils.Common.GetBit(b11, 3) ? TempModeEnum.Celcius : TempModeEnum.Fahrenheit;
                     break;
                 // '>' keeps multiplier 1; any unlisted function code is refused, as in the other
                 // chips.

@@ -2,8 +2,8 @@ namespace DataReader
 {
     #region Enums
     /// <summary>
-    /// The integer order is used by casts in the decoders (0 is Auto, Duty, and so on), so do not
-    /// reorder these enums.
+    /// The states that the decoders read from a frame. ModeEnum's first member, NA, is its default
+    /// value and stands for no reading yet, so it stays first.
     /// </summary>
     public enum RangeModeEnum { Auto, Manual };
     public enum VoltageTypeEnum { AC, DC };

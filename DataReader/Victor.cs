@@ -54,18 +54,18 @@ namespace DataReader
             byte sb7 = rawdata[7];
             byte sb8 = rawdata[8];
             Debug.WriteLine(String.Format("SB0: {0} SB1: {1} SB2: {2} SB3: {3} SB4: {4} SB5: {5} SB6: {6} SB7: {7} SB8: {8}", Converter.IntToBinary(sb0), Converter.IntToBinary(sb1), Converter.IntToBinary(sb2), Converter.IntToBinary(sb3), Converter.IntToBinary(sb4), Converter.IntToBinary(sb5), Converter.IntToBinary(sb6), Converter.IntToBinary(sb7), Converter.IntToBinary(sb8)));
-            Byte b6 = rawdata[12];
-            Byte b5 = rawdata[11];
-            Byte b4 = rawdata[10];
-            Byte b3 = rawdata[9];
-            string xx = String.Format("{0} {1} {2} {3}", b6, b5, b4, b3);
+            // The four digits' segment patterns, the leading digit first.
+            Byte digit1 = rawdata[12];
+            Byte digit2 = rawdata[11];
+            Byte digit3 = rawdata[10];
+            Byte digit4 = rawdata[9];
             Level = LevelEnum.Normal;
             // 252 in the leading digit marks overload; getValue still returns 0 for it, so Value
             // becomes a count with a zero in that place.
-            if (b6 == 252)
+            if (digit1 == 252)
                 Level = LevelEnum.OL;
             // Decode Data
-            Value = Double.Parse(String.Format("{0}{1}{2}{3}", getValue(b6), getValue(b5), getValue(b4), getValue(b3)));
+            Value = Double.Parse(String.Format("{0}{1}{2}{3}", getValue(digit1), getValue(digit2), getValue(digit3), getValue(digit4)));
             if (Common.GetBit(sb2, 0))  // Sign Bit
                 Value *= -1;     // Negative        
             // Only the first decimal-point bit found applies. For example 1234 with bit 6 set
