@@ -49,17 +49,17 @@ namespace DataReader
         #region Designer
 
         private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Label ultraLabel2;
-        private System.Windows.Forms.Label ultraLabel1;
+        private System.Windows.Forms.Label lblMax;
+        private System.Windows.Forms.Label lblMin;
         private CheckBox chkRandomize;
         private ValueTextBox txtMax;
         private ValueTextBox txtMin;
-        private GroupBox ultraGroupBox1;
-        private GroupBox ultraGroupBox2;
+        private GroupBox grpGenerator;
+        private GroupBox grpValues;
         private Label lblValue;
-        private Label ultraLabel3;
+        private Label lblValueCaption;
         private TrackBar trackValue;
-        private Label ultraLabel4;
+        private Label lblMode;
         private ComboBox cboMode;
         private ComboBox cboOption;
         private Label lblOption;
@@ -79,21 +79,21 @@ namespace DataReader
         private void InitializeComponent()
         {
             this.chkRandomize = new System.Windows.Forms.CheckBox();
-            this.ultraLabel1 = new System.Windows.Forms.Label();
-            this.ultraLabel2 = new System.Windows.Forms.Label();
-            this.ultraGroupBox2 = new System.Windows.Forms.GroupBox();
+            this.lblMin = new System.Windows.Forms.Label();
+            this.lblMax = new System.Windows.Forms.Label();
+            this.grpValues = new System.Windows.Forms.GroupBox();
             this.cboMode = new System.Windows.Forms.ComboBox();
-            this.ultraLabel4 = new System.Windows.Forms.Label();
-            this.ultraGroupBox1 = new System.Windows.Forms.GroupBox();
+            this.lblMode = new System.Windows.Forms.Label();
+            this.grpGenerator = new System.Windows.Forms.GroupBox();
             this.lblValue = new System.Windows.Forms.Label();
-            this.ultraLabel3 = new System.Windows.Forms.Label();
+            this.lblValueCaption = new System.Windows.Forms.Label();
             this.trackValue = new System.Windows.Forms.TrackBar();
             this.lblOption = new System.Windows.Forms.Label();
             this.cboOption = new System.Windows.Forms.ComboBox();
             this.txtMax = new CommonControls.ValueTextBox();
             this.txtMin = new CommonControls.ValueTextBox();
-            this.ultraGroupBox2.SuspendLayout();
-            this.ultraGroupBox1.SuspendLayout();
+            this.grpValues.SuspendLayout();
+            this.grpGenerator.SuspendLayout();
             this.SuspendLayout();
             // 
             // chkRandomize
@@ -106,40 +106,40 @@ namespace DataReader
             this.chkRandomize.Text = "Random Value";
             this.chkRandomize.CheckedChanged += new System.EventHandler(this.chkRandomize_CheckedChanged);
             // 
-            // ultraLabel1
+            // lblMin
             // 
-            this.ultraLabel1.AutoSize = true;
-            this.ultraLabel1.Location = new System.Drawing.Point(239, 30);
-            this.ultraLabel1.Name = "ultraLabel1";
-            this.ultraLabel1.Size = new System.Drawing.Size(55, 14);
-            this.ultraLabel1.TabIndex = 2;
-            this.ultraLabel1.Text = "Min Value";
+            this.lblMin.AutoSize = true;
+            this.lblMin.Location = new System.Drawing.Point(239, 30);
+            this.lblMin.Name = "lblMin";
+            this.lblMin.Size = new System.Drawing.Size(55, 14);
+            this.lblMin.TabIndex = 2;
+            this.lblMin.Text = "Min Value";
             // 
-            // ultraLabel2
+            // lblMax
             // 
-            this.ultraLabel2.AutoSize = true;
-            this.ultraLabel2.Location = new System.Drawing.Point(239, 56);
-            this.ultraLabel2.Name = "ultraLabel2";
-            this.ultraLabel2.Size = new System.Drawing.Size(58, 14);
-            this.ultraLabel2.TabIndex = 4;
-            this.ultraLabel2.Text = "Max Value";
+            this.lblMax.AutoSize = true;
+            this.lblMax.Location = new System.Drawing.Point(239, 56);
+            this.lblMax.Name = "lblMax";
+            this.lblMax.Size = new System.Drawing.Size(58, 14);
+            this.lblMax.TabIndex = 4;
+            this.lblMax.Text = "Max Value";
             // 
-            // ultraGroupBox2
+            // grpValues
             // 
-            this.ultraGroupBox2.Controls.Add(this.cboOption);
-            this.ultraGroupBox2.Controls.Add(this.lblOption);
-            this.ultraGroupBox2.Controls.Add(this.cboMode);
-            this.ultraGroupBox2.Controls.Add(this.ultraLabel4);
-            this.ultraGroupBox2.Controls.Add(this.txtMax);
-            this.ultraGroupBox2.Controls.Add(this.ultraLabel1);
-            this.ultraGroupBox2.Controls.Add(this.ultraLabel2);
-            this.ultraGroupBox2.Controls.Add(this.txtMin);
-            this.ultraGroupBox2.Dock = System.Windows.Forms.DockStyle.Top;
-            this.ultraGroupBox2.Location = new System.Drawing.Point(0, 0);
-            this.ultraGroupBox2.Name = "ultraGroupBox2";
-            this.ultraGroupBox2.Size = new System.Drawing.Size(485, 81);
-            this.ultraGroupBox2.TabIndex = 1;
-            this.ultraGroupBox2.Text = "Values";
+            this.grpValues.Controls.Add(this.cboOption);
+            this.grpValues.Controls.Add(this.lblOption);
+            this.grpValues.Controls.Add(this.cboMode);
+            this.grpValues.Controls.Add(this.lblMode);
+            this.grpValues.Controls.Add(this.txtMax);
+            this.grpValues.Controls.Add(this.lblMin);
+            this.grpValues.Controls.Add(this.lblMax);
+            this.grpValues.Controls.Add(this.txtMin);
+            this.grpValues.Dock = System.Windows.Forms.DockStyle.Top;
+            this.grpValues.Location = new System.Drawing.Point(0, 0);
+            this.grpValues.Name = "grpValues";
+            this.grpValues.Size = new System.Drawing.Size(485, 81);
+            this.grpValues.TabIndex = 1;
+            this.grpValues.Text = "Values";
             // 
             // cboMode
             // 
@@ -151,27 +151,27 @@ namespace DataReader
             this.cboMode.TabIndex = 1;
             this.cboMode.SelectedIndexChanged += new System.EventHandler(this.cboMode_ValueChanged);
             // 
-            // ultraLabel4
+            // lblMode
             // 
-            this.ultraLabel4.AutoSize = true;
-            this.ultraLabel4.Location = new System.Drawing.Point(12, 30);
-            this.ultraLabel4.Name = "ultraLabel4";
-            this.ultraLabel4.Size = new System.Drawing.Size(33, 14);
-            this.ultraLabel4.TabIndex = 0;
-            this.ultraLabel4.Text = "Mode";
+            this.lblMode.AutoSize = true;
+            this.lblMode.Location = new System.Drawing.Point(12, 30);
+            this.lblMode.Name = "lblMode";
+            this.lblMode.Size = new System.Drawing.Size(33, 14);
+            this.lblMode.TabIndex = 0;
+            this.lblMode.Text = "Mode";
             // 
-            // ultraGroupBox1
+            // grpGenerator
             // 
-            this.ultraGroupBox1.Controls.Add(this.lblValue);
-            this.ultraGroupBox1.Controls.Add(this.ultraLabel3);
-            this.ultraGroupBox1.Controls.Add(this.trackValue);
-            this.ultraGroupBox1.Controls.Add(this.chkRandomize);
-            this.ultraGroupBox1.Dock = System.Windows.Forms.DockStyle.Top;
-            this.ultraGroupBox1.Location = new System.Drawing.Point(0, 81);
-            this.ultraGroupBox1.Name = "ultraGroupBox1";
-            this.ultraGroupBox1.Size = new System.Drawing.Size(485, 82);
-            this.ultraGroupBox1.TabIndex = 2;
-            this.ultraGroupBox1.Text = "Generator";
+            this.grpGenerator.Controls.Add(this.lblValue);
+            this.grpGenerator.Controls.Add(this.lblValueCaption);
+            this.grpGenerator.Controls.Add(this.trackValue);
+            this.grpGenerator.Controls.Add(this.chkRandomize);
+            this.grpGenerator.Dock = System.Windows.Forms.DockStyle.Top;
+            this.grpGenerator.Location = new System.Drawing.Point(0, 81);
+            this.grpGenerator.Name = "grpGenerator";
+            this.grpGenerator.Size = new System.Drawing.Size(485, 82);
+            this.grpGenerator.TabIndex = 2;
+            this.grpGenerator.Text = "Generator";
             // 
             // lblValue
             // 
@@ -182,14 +182,14 @@ namespace DataReader
             this.lblValue.TabIndex = 3;
             this.lblValue.Text = "X";
             // 
-            // ultraLabel3
+            // lblValueCaption
             // 
-            this.ultraLabel3.AutoSize = true;
-            this.ultraLabel3.Location = new System.Drawing.Point(246, 22);
-            this.ultraLabel3.Name = "ultraLabel3";
-            this.ultraLabel3.Size = new System.Drawing.Size(36, 14);
-            this.ultraLabel3.TabIndex = 2;
-            this.ultraLabel3.Text = "Value:";
+            this.lblValueCaption.AutoSize = true;
+            this.lblValueCaption.Location = new System.Drawing.Point(246, 22);
+            this.lblValueCaption.Name = "lblValueCaption";
+            this.lblValueCaption.Size = new System.Drawing.Size(36, 14);
+            this.lblValueCaption.TabIndex = 2;
+            this.lblValueCaption.Text = "Value:";
             // 
             // trackValue
             // 
@@ -243,18 +243,18 @@ namespace DataReader
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(485, 162);
-            this.Controls.Add(this.ultraGroupBox1);
-            this.Controls.Add(this.ultraGroupBox2);
+            this.Controls.Add(this.grpGenerator);
+            this.Controls.Add(this.grpValues);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "frmVirtual";
             this.Text = "Virtual Meter";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmVirtual_FormClosing);
             this.Load += new System.EventHandler(this.frmVirtual_Load);
-            this.ultraGroupBox2.ResumeLayout(false);
-            this.ultraGroupBox2.PerformLayout();
-            this.ultraGroupBox1.ResumeLayout(false);
-            this.ultraGroupBox1.PerformLayout();
+            this.grpValues.ResumeLayout(false);
+            this.grpValues.PerformLayout();
+            this.grpGenerator.ResumeLayout(false);
+            this.grpGenerator.PerformLayout();
             this.ResumeLayout(false);
 
         }
@@ -376,9 +376,9 @@ namespace DataReader
             if (chkRandomize.Checked) return;
             // Linear map of the slider onto Min to Max. For example, Min 0, Max 10 and slider 25
             // give 0.25 * 10 = 2.5.
-            double _v = trackValue.Value / 100D;
-            double avg = VirtualMeter.Max - VirtualMeter.Min;
-            this.VirtualMeter.Value = VirtualMeter.Min + (_v * avg);
+            double fraction = trackValue.Value / 100D;
+            double span = VirtualMeter.Max - VirtualMeter.Min;
+            this.VirtualMeter.Value = VirtualMeter.Min + (fraction * span);
         }
 
         private void cboOption_Format(object sender, ListControlConvertEventArgs e)
