@@ -202,7 +202,7 @@ namespace Meters
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Reset Meters";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmResetMeters_FormClosing);
-            this.Load += new System.EventHandler(this.frmMeterSetup_Load);
+            this.Load += new System.EventHandler(this.frmResetMeters_Load);
             this.panel1.ResumeLayout(false);
             this.panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.grdMeters)).EndInit();

@@ -18,7 +18,7 @@ namespace Meters
             Close();
         }
 
-        private void frmMeterSetup_Load(object sender, EventArgs e)
+        private void frmResetMeters_Load(object sender, EventArgs e)
         {
             MeterManager.OnMeterAddedEvent += new MeterManager.MeterAddedEvent(MeterManager_OnMeterAddedEvent);
             MeterManager.OnMeterDeletedEvent += new MeterManager.MeterDeletedEvent(MeterManager_OnMeterDeletedEvent);

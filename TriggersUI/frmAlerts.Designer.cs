@@ -56,8 +56,8 @@ namespace TriggersUI
             this.MaximizeBox = false;
             this.Name = "frmAlerts";
             this.Text = "Alerts";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTriggerAlert_FormClosing);
-            this.Load += new System.EventHandler(this.frmTriggerAlert_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmAlerts_FormClosing);
+            this.Load += new System.EventHandler(this.frmAlerts_Load);
             this.ResumeLayout(false);
 
         }

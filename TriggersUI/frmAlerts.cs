@@ -150,7 +150,7 @@ namespace TriggersUI
 
         }
 
-        private void frmTriggerAlert_Load(object sender, EventArgs e)
+        private void frmAlerts_Load(object sender, EventArgs e)
         {
             // Any non-blocking feedback of the triggers will be displayed via this 
             // panel so we wont miss anything
@@ -159,7 +159,7 @@ namespace TriggersUI
             MdiParent = Global.Instance.MDIParent;
         }
 
-        private void frmTriggerAlert_FormClosing(object sender, FormClosingEventArgs e)
+        private void frmAlerts_FormClosing(object sender, FormClosingEventArgs e)
         {
             // During application shutdown the form is allowed to close normally.
             if (Global.Instance.Closing)

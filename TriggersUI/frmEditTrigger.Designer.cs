@@ -36,7 +36,7 @@ namespace TriggersUI
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.btnDelCondition = new System.Windows.Forms.Button();
             this.btnEditCondition = new System.Windows.Forms.Button();
-            this.ultraButton1 = new System.Windows.Forms.Button();
+            this.btnAddCondition = new System.Windows.Forms.Button();
             this.lstConditions = new System.Windows.Forms.ListBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.btnDelAlert = new System.Windows.Forms.Button();
@@ -44,7 +44,7 @@ namespace TriggersUI
             this.btnAddAlert = new System.Windows.Forms.Button();
             this.lstAlerts = new System.Windows.Forms.ListBox();
             this.btnCancel = new System.Windows.Forms.Button();
-            this.bntAccept = new System.Windows.Forms.Button();
+            this.btnAccept = new System.Windows.Forms.Button();
             this.errorProvider1 = new System.Windows.Forms.ErrorProvider(this.components);
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.groupBox1.SuspendLayout();
@@ -96,7 +96,7 @@ namespace TriggersUI
             // 
             this.groupBox2.Controls.Add(this.btnDelCondition);
             this.groupBox2.Controls.Add(this.btnEditCondition);
-            this.groupBox2.Controls.Add(this.ultraButton1);
+            this.groupBox2.Controls.Add(this.btnAddCondition);
             this.groupBox2.Controls.Add(this.lstConditions);
             this.groupBox2.Location = new System.Drawing.Point(12, 78);
             this.groupBox2.Name = "groupBox2";
@@ -125,15 +125,15 @@ namespace TriggersUI
             this.toolTip1.SetToolTip(this.btnEditCondition, "Edit Condition");
             this.btnEditCondition.Click += new System.EventHandler(this.btnEditCondition_Click);
             // 
-            // ultraButton1
+            // btnAddCondition
             // 
-            this.ultraButton1.Image = global::TriggersUI.Properties.Resources.File_Add;
-            this.ultraButton1.Location = new System.Drawing.Point(6, 142);
-            this.ultraButton1.Name = "ultraButton1";
-            this.ultraButton1.Size = new System.Drawing.Size(30, 30);
-            this.ultraButton1.TabIndex = 0;
-            this.toolTip1.SetToolTip(this.ultraButton1, "Add Condition");
-            this.ultraButton1.Click += new System.EventHandler(this.btnAddCondition_Click);
+            this.btnAddCondition.Image = global::TriggersUI.Properties.Resources.File_Add;
+            this.btnAddCondition.Location = new System.Drawing.Point(6, 142);
+            this.btnAddCondition.Name = "btnAddCondition";
+            this.btnAddCondition.Size = new System.Drawing.Size(30, 30);
+            this.btnAddCondition.TabIndex = 0;
+            this.toolTip1.SetToolTip(this.btnAddCondition, "Add Condition");
+            this.btnAddCondition.Click += new System.EventHandler(this.btnAddCondition_Click);
             // 
             // lstConditions
             // 
@@ -208,15 +208,15 @@ namespace TriggersUI
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
-            // bntAccept
+            // btnAccept
             // 
-            this.bntAccept.Location = new System.Drawing.Point(444, 262);
-            this.bntAccept.Name = "bntAccept";
-            this.bntAccept.Size = new System.Drawing.Size(75, 23);
-            this.bntAccept.TabIndex = 0;
-            this.bntAccept.Text = "Accept";
-            this.bntAccept.UseVisualStyleBackColor = true;
-            this.bntAccept.Click += new System.EventHandler(this.bntAccept_Click);
+            this.btnAccept.Location = new System.Drawing.Point(444, 262);
+            this.btnAccept.Name = "btnAccept";
+            this.btnAccept.Size = new System.Drawing.Size(75, 23);
+            this.btnAccept.TabIndex = 0;
+            this.btnAccept.Text = "Accept";
+            this.btnAccept.UseVisualStyleBackColor = true;
+            this.btnAccept.Click += new System.EventHandler(this.btnAccept_Click);
             // 
             // errorProvider1
             // 
@@ -224,13 +224,13 @@ namespace TriggersUI
             // 
             // frmEditTrigger
             // 
-            this.AcceptButton = this.bntAccept;
+            this.AcceptButton = this.btnAccept;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(612, 297);
-            this.Controls.Add(this.bntAccept);
+            this.Controls.Add(this.btnAccept);
             this.Controls.Add(this.btnCancel);
             this.Controls.Add(this.groupBox3);
             this.Controls.Add(this.groupBox2);
@@ -259,7 +259,7 @@ namespace TriggersUI
         private System.Windows.Forms.GroupBox groupBox2;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Button btnCancel;
-        private System.Windows.Forms.Button bntAccept;
+        private System.Windows.Forms.Button btnAccept;
         private System.Windows.Forms.ListBox lstConditions;
         private System.Windows.Forms.TextBox txtName;
         private System.Windows.Forms.ErrorProvider errorProvider1;
@@ -267,7 +267,7 @@ namespace TriggersUI
         private System.Windows.Forms.Button btnDelCondition;
         private System.Windows.Forms.ToolTip toolTip1;
         private System.Windows.Forms.Button btnEditCondition;
-        private System.Windows.Forms.Button ultraButton1;
+        private System.Windows.Forms.Button btnAddCondition;
         private System.Windows.Forms.Button btnDelAlert;
         private System.Windows.Forms.Button btnEditAlert;
         private System.Windows.Forms.Button btnAddAlert;

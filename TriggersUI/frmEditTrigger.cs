@@ -98,7 +98,7 @@ namespace TriggersUI
             Close();
         }
 
-        private void bntAccept_Click(object sender, EventArgs e)
+        private void btnAccept_Click(object sender, EventArgs e)
         {
             // AutoValidate is disabled on this form, so txtName_Validating runs only here. A blank
             // name cancels Accept and flags the field.

@@ -83,7 +83,7 @@ namespace Tests
             {
                 var frm = new frmEditTrigger { Mode = frmEditTrigger.ModeEnum.ADD };
                 frm.Show();
-                var accept = Reflect.Get<Button>(frm, "bntAccept");
+                var accept = Reflect.Get<Button>(frm, "btnAccept");
                 accept.PerformClick();
                 Assert.Equal(DialogResult.None, frm.DialogResult);
 
