@@ -92,17 +92,14 @@ namespace CommonForms
         /// </summary>
         public void AddLog(string Data)
         {
-            MethodInvoker mi = null;
             Control ui = IsHandleCreated || Global.Instance.MDIParent == null ? this : Global.Instance.MDIParent;
             if (ui.InvokeRequired)
             {
-                if (mi == null)
-                    mi = new MethodInvoker(
-                        delegate
-                        {
-                            AddLog(Data);
-                        });
-                ui.Invoke(mi);
+                ui.Invoke(new MethodInvoker(
+                    delegate
+                    {
+                        AddLog(Data);
+                    }));
             }
             else
                 lstLog.Items.Insert(0, string.Format("{0:yyyy-MM-dd HH:mm:ss} : {1}", DateTime.Now, Data));

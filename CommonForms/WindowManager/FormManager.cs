@@ -161,13 +161,13 @@ namespace WindowManager
             // or not.
             if (_timer != null && !_timer.IsDisposed && _timer.Visible)
             {
-                XmlElement logElem = doc.CreateElement("Timer");
-                logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Left", _timer.Left.ToString()));
-                logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Top", _timer.Top.ToString()));
-                logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Width", _timer.Width.ToString()));
-                logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Height", _timer.Height.ToString()));
-                logElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "WindowState", _timer.WindowState.ToString()));
-                root.AppendChild(logElem);
+                XmlElement timerElem = doc.CreateElement("Timer");
+                timerElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Left", _timer.Left.ToString()));
+                timerElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Top", _timer.Top.ToString()));
+                timerElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Width", _timer.Width.ToString()));
+                timerElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "Height", _timer.Height.ToString()));
+                timerElem.Attributes.Append(XmlUtils.CreateAttribute(doc, "WindowState", _timer.WindowState.ToString()));
+                root.AppendChild(timerElem);
             }
 
             if (Global.Instance.MDIParent != null && !Global.Instance.MDIParent.IsDisposed)
@@ -331,7 +331,7 @@ namespace WindowManager
 
                     frmVM.Top = int.Parse(XmlUtils.GetAttribute(vm, "Top", "0"));
                     frmVM.Left = int.Parse(XmlUtils.GetAttribute(vm, "Left", "0"));
-                    frmVM.WindowState = (System.Windows.Forms.FormWindowState)Enum.Parse(typeof(System.Windows.Forms.FormWindowState), XmlUtils.GetAttribute(vm, "WindowState"));
+                    frmVM.WindowState = (FormWindowState)Enum.Parse(typeof(FormWindowState), XmlUtils.GetAttribute(vm, "WindowState"));
                     frmVM.VirtualMeter.Min = double.Parse(XmlUtils.GetAttribute(vm, "Min", "0"));
                     frmVM.VirtualMeter.Max = double.Parse(XmlUtils.GetAttribute(vm, "Max", "0"));
                     frmVM.VirtualMeter.Mode = (ModeEnum)Enum.Parse(typeof(ModeEnum), XmlUtils.GetAttribute(vm, "Mode"));
