@@ -24,7 +24,7 @@ namespace DataReader
         public double Min { get; set; }
         public double Max { get; set; }
         public Boolean IsRandom { get; set; }
-        private readonly Random _trueRandom = new Random();
+        private readonly Random _random = new Random();
 
         public Virtual()
             : base()
@@ -147,7 +147,7 @@ namespace DataReader
         {
             // When IsRandom is false, Value keeps whatever the form last set.
             if (IsRandom)
-                Value = Common.NextDouble(_trueRandom, Min, Max);
+                Value = Common.NextDouble(_random, Min, Max);
             RawValue = Value;
             Multiplier = 1;
         }
