@@ -119,7 +119,7 @@ namespace DataReader
         internal override void UpdateValue(string buf)
         {
             if (string.IsNullOrEmpty(buf)) throw new ApplicationException("No Data Received");
-            if (buf.Length < 14) throw new ApplicationException((string.Format("Insufficient Data: '{0}'", Converter.ToHex(buf))));
+            if (buf.Length < 14) throw new ApplicationException(string.Format("Insufficient Data: '{0}'", Converter.ToHex(buf)));
             double val = 0;
             byte[] bytes = bufferDecoding.GetBytes(buf);
             int i = (bytes[0] >> 4);
@@ -137,7 +137,7 @@ namespace DataReader
                 if (digit < 0)
                 {
                     // A segment pattern that is not in DigitsIndex.
-                    throw new ArgumentOutOfRangeException("buf", string.Format("Invalid digit value "));
+                    throw new ArgumentOutOfRangeException("buf", "Invalid digit value ");
                 }
 
                 if (digit < 10)
@@ -249,8 +249,7 @@ namespace DataReader
             // bits. Bit 3 of the first byte is left out, because it carries the sign or a decimal
             // point. Returns -1 when the pattern is not found.
             byte sevseg = (byte)((((bytes[1 + 2 * idx] << 4) | (bytes[2 + 2 * idx] & 0x0f)) & 0x7f));
-            int res = Array.IndexOf(DigitsIndex, sevseg);
-            return res;
+            return Array.IndexOf(DigitsIndex, sevseg);
         }
 
     }
